@@ -1,8 +1,5 @@
 using Android.Gms.Ads;
-using Android.Runtime;
-using Android.Util;
 using Android.Content;
-using Android.Content.PM;
 
 namespace trafficcdeutsch
 {
