@@ -48,42 +48,32 @@ namespace trafficcdeutsch
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
             Button button;
-            // Buttons are built only when no view is being recycled; a recycled button keeps its
-            // old size, text and click handler.
-            if (convertView == null)
+            // An entry whose text is "null" gets a smaller text-less cell with no click handler.
+            if (suggestSource[position].qtext == "null")
             {
-                // An entry equal to "null" gets a smaller text-less cell with no click handler.
-                if (suggestSource[position].Equals("null"))
+                button = new Button(context);
+                button.LayoutParameters = new AbsListView.LayoutParams(85, 85);
+                button.SetPadding(8, 8, 8, 8);
+                button.SetBackgroundColor(Color.DarkGray);
+
+            } else
+            {
+                button = new Button(context);
+                button.LayoutParameters = new AbsListView.LayoutParams(170, 170);
+                button.SetPadding(8, 8, 8, 8);
+                button.SetBackgroundColor(Color.DarkGray);
+                button.SetTextColor(Color.Yellow);
+                button.Text = Convert.ToString(suggestSource[position].qtext);
+                button.Click += delegate
+
                 {
-                    button = new Button(context);
-                    button.LayoutParameters = new AbsListView.LayoutParams(85, 85);
-                    button.SetPadding(8, 8, 8, 8);
-                    button.SetBackgroundColor(Color.DarkGray);
+                    
+                    // The toast shows the position this button was built for.
+                    Toast.MakeText(context, Convert.ToString(position), ToastLength.Long).Show();
 
-                } else
-                {
-                    button = new Button(context);
-                    button.LayoutParameters = new AbsListView.LayoutParams(170, 170);
-                    button.SetPadding(8, 8, 8, 8);
-                    button.SetBackgroundColor(Color.DarkGray);
-                    button.SetTextColor(Color.Yellow);
-                    button.Text = Convert.ToString(suggestSource[position].qtext);
-                    button.Click += delegate
-
-                    {
-                        
-                        // The toast shows the position this button was built for, which stays with
-                        // it when it is reused.
-                        Toast.MakeText(context, Convert.ToString(position), ToastLength.Long).Show();
-
-                    };
-                }     
+                };
+            }     
    
-            }
-            else
-            {
-                button = (Button)convertView;
-            }
             return button;
         }
 

@@ -24,6 +24,25 @@ namespace trafficcdeutsch.tests
             File.Delete(dbPath);
         }
 
+        /// <summary>
+        /// What the action prints on the console, where toasts and the ad stand-in print.
+        /// </summary>
+        public static string printed(Action action)
+        {
+            StringWriter output = new StringWriter();
+            TextWriter console = Console.Out;
+            Console.SetOut(output);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            return output.ToString();
+        }
+
         public void Dispose()
         {
             File.Delete(dbPath);

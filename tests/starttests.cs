@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using Android.App;
@@ -18,24 +17,14 @@ namespace trafficcdeutsch.tests
             Type start = typeof(selectimage).Assembly.GetTypes()
                 .Single(type => type.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
             Activity activity = (Activity)Activator.CreateInstance(start);
-            StringWriter output = new StringWriter();
-            TextWriter console = Console.Out;
-            Console.SetOut(output);
-            try
-            {
-                activity.PerformCreate(null);
-            }
-            finally
-            {
-                Console.SetOut(console);
-            }
+            string output = printed(() => activity.PerformCreate(null));
 
             GridView grid = (GridView)activity.ContentView;
             Assert.Equal(8, grid.Adapter.Count);
             Button first = (Button)grid.Adapter.GetView(0, null, grid);
             Assert.Equal("Wer hat an einer Kreuzung ohne Verkehrszeichen Vorfahrt?", first.Text);
-            Assert.Contains("opened", output.ToString());
-            Assert.Contains("closed", output.ToString());
+            Assert.Contains("opened", output);
+            Assert.Contains("closed", output);
         }
 
         [Fact]
