@@ -54,9 +54,9 @@ namespace trafficcdeutsch
             try
             {
 
-                // The copy happens only when the file is missing. A half-written file left by an
-                // interrupted copy would still count as present on the next run and would not be
-                // copied again.
+                // The copy happens only when the file is missing. It is written to a temporary file
+                // that takes the database's name only once complete, so an interrupted copy is made
+                // again on the next run.
                 if (File.Exists(dbPath))
                 {
                     dbExists = true;
@@ -67,14 +67,14 @@ namespace trafficcdeutsch
                     // stay in step with that resource, or the check above looks for one file while
                     // another is written.
                     streamSQLite = context.Resources.OpenRawResource(Resource.Raw.trafficdede1);
-                    // OpenOrCreate does not truncate, but this branch runs only when the file is
-                    // absent, so the write always starts into an empty file.
-                    streamWrite = new FileStream(dbPath, FileMode.OpenOrCreate, FileAccess.Write);
+                    // Create truncates what an interrupted copy left in the temporary file.
+                    streamWrite = new FileStream(dbPath + ".tmp", FileMode.Create, FileAccess.Write);
 
                     if (streamSQLite != null && streamWrite != null)
                     {
                         if (CopySQLiteDB(streamSQLite, streamWrite))
                         {
+                            File.Move(dbPath + ".tmp", dbPath);
                             dbExists = true;
                         }
                     }
@@ -151,10 +151,11 @@ namespace trafficcdeutsch
         public void updatesort(int qnum,int sortnum)
         {
 
-            string sql = "update question "+
+            string sql = "update questions "+
                 $" set qlevel={sortnum} where qnum={qnum} ";
             var dbb = this.WritableDatabase;
             dbb.ExecSQL(sql);
+            dbb.Close();
         }
 
         /// <summary>
@@ -168,6 +169,7 @@ namespace trafficcdeutsch
                 $" set first1={sortnum} where id=1 ";
             var dbb = this.WritableDatabase;
             dbb.ExecSQL(sql);
+            dbb.Close();
         }
 
         public void updateexamimage(int imageID,int qnum)
@@ -177,6 +179,7 @@ namespace trafficcdeutsch
             sql = $"update questions "+
                 $" set imgnum={imageID} where qnum={qnum}";
             dbb.ExecSQL(sql);
+            dbb.Close();
         }
 
         public void updateexamimageanswer(int imageID, int qnum)
@@ -186,6 +189,7 @@ namespace trafficcdeutsch
             sql = $"update answer " +
                 $" set imgnum={imageID} where qnum={qnum}";
             dbb.ExecSQL(sql);
+            dbb.Close();
         }
         /// <summary>
         /// The steps run in one transaction: insert into acctree, delete acctree rows with accnum
@@ -399,9 +403,9 @@ namespace trafficcdeutsch
             {
                 ICursor c = db.RawQuery("SELECT id as sss1 FROM leveltrue where curr=1   ", null);
                 if (c == null) return 0;
-                // On an empty result MoveToFirst fails and GetInt throws; the empty catch then
-                // returns the initial 0.
-                c.MoveToFirst();
+                // On an empty result MoveToFirst fails, the loop is skipped and the initial 0 is
+                // returned.
+                if (c.MoveToFirst())
                 do
                 {
                     int value1 = c.GetInt(c.GetColumnIndex("sss1"));
@@ -409,6 +413,7 @@ namespace trafficcdeutsch
 
                 } while (c.MoveToNext());
                 c.Close();
+                db.Close();
             }
             catch
             {
@@ -429,7 +434,7 @@ namespace trafficcdeutsch
             {
                 ICursor c = db.RawQuery("SELECT first1 as sss1 FROM allvariable where id=1   ", null);
                 if (c == null) return 0;
-                c.MoveToFirst();
+                if (c.MoveToFirst())
                 do
                 {
                     int value1 = c.GetInt(c.GetColumnIndex("sss1"));
@@ -437,6 +442,7 @@ namespace trafficcdeutsch
 
                 } while (c.MoveToNext());
                 c.Close();
+                db.Close();
             }
             catch
             {
@@ -456,7 +462,7 @@ namespace trafficcdeutsch
             {
                 ICursor c = db.RawQuery("SELECT id as sss1 FROM levelimage where curr=1   ", null);
                 if (c == null) return 0;
-                c.MoveToFirst();
+                if (c.MoveToFirst())
                 do
                 {
                     int value1 = c.GetInt(c.GetColumnIndex("sss1"));
@@ -464,6 +470,7 @@ namespace trafficcdeutsch
 
                 } while (c.MoveToNext());
                 c.Close();
+                db.Close();
             }
             catch
             {
@@ -483,7 +490,7 @@ namespace trafficcdeutsch
             {
                 ICursor c = db.RawQuery("SELECT coin as sss1 FROM levelimage where curr=1   ", null);
                 if (c == null) return 0;
-                c.MoveToFirst();
+                if (c.MoveToFirst())
                 do
                 {
                     int value1 = c.GetInt(c.GetColumnIndex("sss1"));
@@ -491,6 +498,7 @@ namespace trafficcdeutsch
 
                 } while (c.MoveToNext());
                 c.Close();
+                db.Close();
             }
             catch
             {
@@ -510,7 +518,7 @@ namespace trafficcdeutsch
             {
                 ICursor c = db.RawQuery("SELECT coin as sss1 FROM leveltrue where curr=1   ", null);
                 if (c == null) return 0;
-                c.MoveToFirst();
+                if (c.MoveToFirst())
                 do
                 {
                     int value1 = c.GetInt(c.GetColumnIndex("sss1"));
@@ -518,6 +526,7 @@ namespace trafficcdeutsch
 
                 } while (c.MoveToNext());
                 c.Close();
+                db.Close();
             }
             catch
             {
@@ -537,7 +546,7 @@ namespace trafficcdeutsch
             {
                 ICursor c = db.RawQuery("SELECT coin as sss1 FROM leveltext where curr=1   ", null);
                 if (c == null) return 0;
-                c.MoveToFirst();
+                if (c.MoveToFirst())
                 do
                 {
                     int value1 = c.GetInt(c.GetColumnIndex("sss1"));
@@ -545,6 +554,7 @@ namespace trafficcdeutsch
 
                 } while (c.MoveToNext());
                 c.Close();
+                db.Close();
             }
             catch
             {
@@ -564,7 +574,7 @@ namespace trafficcdeutsch
             {
                 ICursor c = db.RawQuery("SELECT id as sss1 FROM leveltext where curr=1   ", null);
                 if (c == null) return 0;
-                c.MoveToFirst();
+                if (c.MoveToFirst())
                 do
                 {
                     int value1 = c.GetInt(c.GetColumnIndex("sss1"));
@@ -572,6 +582,7 @@ namespace trafficcdeutsch
 
                 } while (c.MoveToNext());
                 c.Close();
+                db.Close();
             }
             catch
             {
@@ -593,7 +604,7 @@ namespace trafficcdeutsch
             {
                 ICursor c = db.RawQuery("SELECT id as sss1 FROM leveltime where curr=1   ", null);
                 if (c == null) return 0;
-                c.MoveToFirst();
+                if (c.MoveToFirst())
                 do
                 {
                     int value1 = c.GetInt(c.GetColumnIndex("sss1"));
@@ -601,6 +612,7 @@ namespace trafficcdeutsch
 
                 } while (c.MoveToNext());
                 c.Close();
+                db.Close();
             }
             catch
             {
@@ -621,7 +633,7 @@ namespace trafficcdeutsch
             {
                 ICursor c = db.RawQuery("SELECT coin as sss1 FROM leveltime where curr=1   ", null);
                 if (c == null) return 0;
-                c.MoveToFirst();
+                if (c.MoveToFirst())
                 do
                 {
                     int value1 = c.GetInt(c.GetColumnIndex("sss1"));
@@ -629,6 +641,7 @@ namespace trafficcdeutsch
 
                 } while (c.MoveToNext());
                 c.Close();
+                db.Close();
             }
             catch
             {
@@ -657,7 +670,7 @@ namespace trafficcdeutsch
                 c = db.RawQuery ( "SELECT * FROM questions   ORDER BY random() limit 1 ", null);
            
                 if (c == null) return null;
-                c.MoveToFirst();
+                if (c.MoveToFirst())
                 do
                 {
                     string qtext = c.GetString(c.GetColumnIndex("qtext"));
@@ -674,12 +687,13 @@ namespace trafficcdeutsch
 
 
                 } while (c.MoveToNext());
+                c.Close();
                 // Excludes the qnum of the first question, so the same question cannot appear
                 // twice in the set. num is an int, so building it into LIMIT keeps the SQL valid;
                 // in SQLite a negative limit means no limit at all.
                 c = db.RawQuery("SELECT * FROM questions  where  qnum!=" + num1 + "   ORDER BY random() limit " + num + " ", null);
                 if (c == null) return null;
-                c.MoveToFirst();
+                if (c.MoveToFirst())
                 do
                 {
                     string qtext = c.GetString(c.GetColumnIndex("qtext"));
@@ -693,6 +707,7 @@ namespace trafficcdeutsch
 
                 } while (c.MoveToNext());
                 c.Close();
+                db.Close();
             }
             catch
             {
@@ -720,7 +735,7 @@ namespace trafficcdeutsch
                 
                 c = db.RawQuery("SELECT * FROM questions  where  qnum!=" + num1 + "   ORDER BY random() limit " + num + " ", null);
                 if (c == null) return null;
-                c.MoveToFirst();
+                if (c.MoveToFirst())
                 do
                 {
                     string qtext = c.GetString(c.GetColumnIndex("qtext"));
@@ -734,6 +749,7 @@ namespace trafficcdeutsch
 
                 } while (c.MoveToNext());
                 c.Close();
+                db.Close();
             }
             catch
             {
@@ -743,7 +759,7 @@ namespace trafficcdeutsch
         }
         /// <summary>
         /// Returns every question in table order with rgood 0 and flag 0. If the table is empty,
-        /// the empty catch returns an empty list.
+        /// the list is empty.
         /// </summary>
         public List<trafficlistview> GetQuestion()
         {
@@ -756,7 +772,7 @@ namespace trafficcdeutsch
             {
                 c = db.RawQuery("SELECT * FROM questions   ", null);
                 if (c == null) return null;
-                c.MoveToFirst();
+                if (c.MoveToFirst())
                 do
                 {
                     string qtext = c.GetString(c.GetColumnIndex("qtext"));
@@ -772,6 +788,7 @@ namespace trafficcdeutsch
 
 
                 c.Close();
+                db.Close();
             }
             catch
             {
@@ -794,7 +811,7 @@ namespace trafficcdeutsch
             {
                 c = db.RawQuery("SELECT * FROM questions  where typ1=?  ", new string[] { typp ?? "" });
                 if (c == null) return null;
-                c.MoveToFirst();
+                if (c.MoveToFirst())
                 do
                 {
                     string qtext = c.GetString(c.GetColumnIndex("qtext"));
@@ -810,6 +827,7 @@ namespace trafficcdeutsch
 
 
                 c.Close();
+                db.Close();
             }
             catch
             {
@@ -831,7 +849,7 @@ namespace trafficcdeutsch
             {
                 c = db.RawQuery("SELECT * FROM questions    ", null);
                 if (c == null) return null;
-                c.MoveToFirst();
+                if (c.MoveToFirst())
                 do
                 {
                     string qtext = c.GetString(c.GetColumnIndex("qtext"));
@@ -846,6 +864,7 @@ namespace trafficcdeutsch
                 } while (c.MoveToNext());
 
                 c.Close();
+                db.Close();
             }
             catch
             {
@@ -869,7 +888,7 @@ namespace trafficcdeutsch
             {
                 c = db.RawQuery("SELECT * FROM answer    ", null);
                 if (c == null) return null;
-                c.MoveToFirst();
+                if (c.MoveToFirst())
                 do
                 {
                     string qtext = c.GetString(c.GetColumnIndex("qtext"));
@@ -887,6 +906,7 @@ namespace trafficcdeutsch
                 } while (c.MoveToNext());
 
                 c.Close();
+                db.Close();
             }
             catch
             {
@@ -909,7 +929,7 @@ namespace trafficcdeutsch
             {
                 c = db.RawQuery("SELECT * FROM answer where qnum<100   ", null);
                 if (c == null) return null;
-                c.MoveToFirst();
+                if (c.MoveToFirst())
                 do
                 {
                     string qtext = c.GetString(c.GetColumnIndex("qtext"));
@@ -928,6 +948,7 @@ namespace trafficcdeutsch
                 } while (c.MoveToNext());
 
                 c.Close();
+                db.Close();
             }
             catch
             {
@@ -947,7 +968,7 @@ namespace trafficcdeutsch
             {
                 c = db.RawQuery("SELECT * FROM answer  where qnum >99 and qnum <200  ", null);
                 if (c == null) return null;
-                c.MoveToFirst();
+                if (c.MoveToFirst())
                 do
                 {
                     string qtext = c.GetString(c.GetColumnIndex("qtext"));
@@ -965,6 +986,7 @@ namespace trafficcdeutsch
                 } while (c.MoveToNext());
 
                 c.Close();
+                db.Close();
             }
             catch
             {
@@ -983,7 +1005,7 @@ namespace trafficcdeutsch
             {
                 c = db.RawQuery("SELECT * FROM answer  where qnum >199 and qnum <300 ", null);
                 if (c == null) return null;
-                c.MoveToFirst();
+                if (c.MoveToFirst())
                 do
                 {
                     string qtext = c.GetString(c.GetColumnIndex("qtext"));
@@ -1001,6 +1023,7 @@ namespace trafficcdeutsch
                 } while (c.MoveToNext());
 
                 c.Close();
+                db.Close();
             }
             catch
             {
@@ -1020,7 +1043,7 @@ namespace trafficcdeutsch
             {
                 c = db.RawQuery("SELECT * FROM answer  where qnum >299 and qnum <400 ", null);
                 if (c == null) return null;
-                c.MoveToFirst();
+                if (c.MoveToFirst())
                 do
                 {
                     string qtext = c.GetString(c.GetColumnIndex("qtext"));
@@ -1038,6 +1061,7 @@ namespace trafficcdeutsch
                 } while (c.MoveToNext());
 
                 c.Close();
+                db.Close();
             }
             catch
             {
@@ -1057,7 +1081,7 @@ namespace trafficcdeutsch
             {
                 c = db.RawQuery("SELECT * FROM answer  where qnum >399 and qnum <500  ", null);
                 if (c == null) return null;
-                c.MoveToFirst();
+                if (c.MoveToFirst())
                 do
                 {
                     string qtext = c.GetString(c.GetColumnIndex("qtext"));
@@ -1075,6 +1099,7 @@ namespace trafficcdeutsch
                 } while (c.MoveToNext());
 
                 c.Close();
+                db.Close();
             }
             catch
             {
@@ -1094,7 +1119,7 @@ namespace trafficcdeutsch
             {
                 c = db.RawQuery("SELECT * FROM answer  where qnum >499 and qnum <600 ", null);
                 if (c == null) return null;
-                c.MoveToFirst();
+                if (c.MoveToFirst())
                 do
                 {
                     string qtext = c.GetString(c.GetColumnIndex("qtext"));
@@ -1112,6 +1137,7 @@ namespace trafficcdeutsch
                 } while (c.MoveToNext());
 
                 c.Close();
+                db.Close();
             }
             catch
             {
@@ -1131,7 +1157,7 @@ namespace trafficcdeutsch
             {
                 c = db.RawQuery("SELECT * FROM answer  where qnum >599 and qnum <700 ", null);
                 if (c == null) return null;
-                c.MoveToFirst();
+                if (c.MoveToFirst())
                 do
                 {
                     string qtext = c.GetString(c.GetColumnIndex("qtext"));
@@ -1149,6 +1175,7 @@ namespace trafficcdeutsch
                 } while (c.MoveToNext());
 
                 c.Close();
+                db.Close();
             }
             catch
             {
@@ -1169,7 +1196,7 @@ namespace trafficcdeutsch
                 // here.
                 c = db.RawQuery("SELECT * FROM answer  where qnum >699  ", null);
                 if (c == null) return null;
-                c.MoveToFirst();
+                if (c.MoveToFirst())
                 do
                 {
                     string qtext = c.GetString(c.GetColumnIndex("qtext"));
@@ -1187,6 +1214,7 @@ namespace trafficcdeutsch
                 } while (c.MoveToNext());
 
                 c.Close();
+                db.Close();
             }
             catch
             {
@@ -1209,7 +1237,7 @@ namespace trafficcdeutsch
             {
                 c = db.RawQuery("SELECT * FROM answer where imgnum > 0   ORDER BY random() limit " + levelsum1 + " ", null);
                 if (c == null) return null;
-                c.MoveToFirst();
+                if (c.MoveToFirst())
                 do
                 {
                     string qtext = c.GetString(c.GetColumnIndex("qtext"));
@@ -1227,6 +1255,7 @@ namespace trafficcdeutsch
                 } while (c.MoveToNext());
 
                 c.Close();
+                db.Close();
             }
             catch
             {

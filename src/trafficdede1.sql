@@ -1,7 +1,6 @@
 -- Makes Resources/raw/trafficdede1.db, the database the app ships:
 -- python3 -c "import sqlite3; sqlite3.connect('src/Resources/raw/trafficdede1.db').executescript(open('src/trafficdede1.sql').read())"
-create table questions(qnum integer primary key, qtext text, qimg text, imgnum integer, typ1 text);
-create table question(qnum integer primary key, qlevel integer);
+create table questions(qnum integer primary key, qtext text, qimg text, imgnum integer, typ1 text, qlevel integer default 0);
 create table answer(id integer primary key, qnum integer, qtext text, qimg text, imgnum integer, answered integer, answertrue integer);
 create table allvariable(id integer primary key, first1 integer);
 create table leveltrue(id integer primary key, curr integer, coin integer);
@@ -11,7 +10,7 @@ create table leveltext(id integer primary key, curr integer, coin integer);
 create table acctree(accnum integer, accname text, acctype integer);
 create table accdoc(accnum integer, accname text, valto integer);
 
-insert into questions values
+insert into questions(qnum, qtext, qimg, imgnum, typ1) values
 (1, 'Wer hat an einer Kreuzung ohne Verkehrszeichen Vorfahrt?', '', 0, 'text'),
 (101, 'Was bedeutet dieses Verkehrszeichen?', 'vz205', 205, 'image'),
 (201, 'Wie schnell dürfen Sie innerorts höchstens fahren?', '', 0, 'text'),
@@ -20,8 +19,6 @@ insert into questions values
 (501, 'Was bedeutet dieses Verkehrszeichen?', 'vz274', 274, 'image'),
 (601, 'Wie groß muss der Abstand zum Vorausfahrenden mindestens sein?', '', 0, 'text'),
 (701, 'Was bedeutet dieses Verkehrszeichen?', 'vz306', 306, 'image');
-
-insert into question values (1, 0), (101, 0), (201, 0), (301, 0), (401, 0), (501, 0), (601, 0), (701, 0);
 
 insert into answer values
 (1, 1, 'Wer von rechts kommt', '', 0, 0, 1),

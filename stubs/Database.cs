@@ -44,6 +44,7 @@ namespace Android.Database.Sqlite
         }
 
         private readonly sqlite3 db;
+        private readonly List<sqlite3_stmt> statements = new List<sqlite3_stmt>();
         private bool successful;
 
         static SQLiteDatabase()
@@ -84,6 +85,7 @@ namespace Android.Database.Sqlite
         {
             sqlite3_stmt stmt;
             Check(raw.sqlite3_prepare_v2(db, sql, out stmt));
+            statements.Add(stmt);
             return new SQLiteStatement(this, stmt);
         }
 
@@ -134,8 +136,13 @@ namespace Android.Database.Sqlite
             ExecSQL(successful ? "COMMIT" : "ROLLBACK");
         }
 
+        /// <summary>
+        /// Closes the connection, as Android does, even where compiled statements were not closed.
+        /// </summary>
         public void Close()
         {
+            foreach (sqlite3_stmt stmt in statements)
+                stmt.Dispose();
             db.Dispose();
         }
     }

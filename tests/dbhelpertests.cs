@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using Android.Database;
@@ -40,6 +41,16 @@ namespace trafficcdeutsch.tests
 
             db.updatevar(7);
             Assert.Equal(7, new DbHelper(new selectimage()).getvar());
+
+            // Each use closes the connection that it opened.
+            int open = Process.GetCurrentProcess().HandleCount;
+            for (int i = 0; i < 20; i++)
+            {
+                db.getvar();
+                db.GetQuestion();
+                db.updatesort(1, i);
+            }
+            Assert.InRange(Process.GetCurrentProcess().HandleCount, 0, open + 10);
         }
 
         [Fact]
@@ -120,8 +131,8 @@ namespace trafficcdeutsch.tests
             Assert.Equal(3, db.getvar());
 
             db.updatesort(201, 9);
-            Assert.Equal(new[] { "9" }, read("select qlevel from question where qnum=?", "201"));
-            Assert.Equal(new[] { "0" }, read("select qlevel from question where qnum=?", "101"));
+            Assert.Equal(new[] { "9" }, read("select qlevel from questions where qnum=?", "201"));
+            Assert.Equal(new[] { "0" }, read("select qlevel from questions where qnum=?", "101"));
         }
 
         [Fact]
