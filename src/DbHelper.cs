@@ -408,8 +408,7 @@ namespace trafficcdeutsch
                 if (c.MoveToFirst())
                 do
                 {
-                    int value1 = c.GetInt(c.GetColumnIndex("sss1"));
-                    value = value1;
+                    value = c.GetInt(c.GetColumnIndex("sss1"));
 
                 } while (c.MoveToNext());
                 c.Close();
@@ -437,8 +436,7 @@ namespace trafficcdeutsch
                 if (c.MoveToFirst())
                 do
                 {
-                    int value1 = c.GetInt(c.GetColumnIndex("sss1"));
-                    value = value1;
+                    value = c.GetInt(c.GetColumnIndex("sss1"));
 
                 } while (c.MoveToNext());
                 c.Close();
@@ -465,8 +463,7 @@ namespace trafficcdeutsch
                 if (c.MoveToFirst())
                 do
                 {
-                    int value1 = c.GetInt(c.GetColumnIndex("sss1"));
-                    value = value1;
+                    value = c.GetInt(c.GetColumnIndex("sss1"));
 
                 } while (c.MoveToNext());
                 c.Close();
@@ -493,8 +490,7 @@ namespace trafficcdeutsch
                 if (c.MoveToFirst())
                 do
                 {
-                    int value1 = c.GetInt(c.GetColumnIndex("sss1"));
-                    value = value1;
+                    value = c.GetInt(c.GetColumnIndex("sss1"));
 
                 } while (c.MoveToNext());
                 c.Close();
@@ -521,8 +517,7 @@ namespace trafficcdeutsch
                 if (c.MoveToFirst())
                 do
                 {
-                    int value1 = c.GetInt(c.GetColumnIndex("sss1"));
-                    value = value1;
+                    value = c.GetInt(c.GetColumnIndex("sss1"));
 
                 } while (c.MoveToNext());
                 c.Close();
@@ -549,8 +544,7 @@ namespace trafficcdeutsch
                 if (c.MoveToFirst())
                 do
                 {
-                    int value1 = c.GetInt(c.GetColumnIndex("sss1"));
-                    value = value1;
+                    value = c.GetInt(c.GetColumnIndex("sss1"));
 
                 } while (c.MoveToNext());
                 c.Close();
@@ -577,8 +571,7 @@ namespace trafficcdeutsch
                 if (c.MoveToFirst())
                 do
                 {
-                    int value1 = c.GetInt(c.GetColumnIndex("sss1"));
-                    value = value1;
+                    value = c.GetInt(c.GetColumnIndex("sss1"));
 
                 } while (c.MoveToNext());
                 c.Close();
@@ -607,8 +600,7 @@ namespace trafficcdeutsch
                 if (c.MoveToFirst())
                 do
                 {
-                    int value1 = c.GetInt(c.GetColumnIndex("sss1"));
-                    value = value1;
+                    value = c.GetInt(c.GetColumnIndex("sss1"));
 
                 } while (c.MoveToNext());
                 c.Close();
@@ -636,8 +628,7 @@ namespace trafficcdeutsch
                 if (c.MoveToFirst())
                 do
                 {
-                    int value1 = c.GetInt(c.GetColumnIndex("sss1"));
-                    value = value1;
+                    value = c.GetInt(c.GetColumnIndex("sss1"));
 
                 } while (c.MoveToNext());
                 c.Close();
