@@ -689,11 +689,11 @@ namespace trafficcdeutsch
                 {
                     string qtext = c.GetString(c.GetColumnIndex("qtext"));
                     string qimg = c.GetString(c.GetColumnIndex("qimg"));
-                    int num11 = c.GetInt(c.GetColumnIndex("qnum"));
+                    int qnum = c.GetInt(c.GetColumnIndex("qnum"));
                     string ans = "";
               int images = c.GetInt(c.GetColumnIndex("imgnum"));
                     rgood = random.Next(1, 100);
-                    trafficlistview rg = new trafficlistview(qtext, qimg, num11, ans, rgood, images, 0);
+                    trafficlistview rg = new trafficlistview(qtext, qimg, qnum, ans, rgood, images, 0);
                     list.Add(rg);
 
                 } while (c.MoveToNext());
@@ -731,11 +731,11 @@ namespace trafficcdeutsch
                 {
                     string qtext = c.GetString(c.GetColumnIndex("qtext"));
                     string qimg = c.GetString(c.GetColumnIndex("qimg"));
-                    int num11 = c.GetInt(c.GetColumnIndex("qnum"));
+                    int qnum = c.GetInt(c.GetColumnIndex("qnum"));
                     string ans = "";
                     int images = c.GetInt(c.GetColumnIndex("imgnum"));
                     rgood = random.Next(1, 100);
-                    trafficlistview rg = new trafficlistview(qtext, qimg, num11, ans, rgood, images, 0);
+                    trafficlistview rg = new trafficlistview(qtext, qimg, qnum, ans, rgood, images, 0);
                     list.Add(rg);
 
                 } while (c.MoveToNext());
@@ -768,11 +768,11 @@ namespace trafficcdeutsch
                 {
                     string qtext = c.GetString(c.GetColumnIndex("qtext"));
                     string qimg = c.GetString(c.GetColumnIndex("qimg"));
-                    int num11 = c.GetInt(c.GetColumnIndex("qnum"));
+                    int qnum = c.GetInt(c.GetColumnIndex("qnum"));
                     string ans = "";
                     int images = c.GetInt(c.GetColumnIndex("imgnum"));
                     rgood = 0;
-                    trafficlistview rg = new trafficlistview(qtext, qimg, num11, ans, rgood, images, 0);
+                    trafficlistview rg = new trafficlistview(qtext, qimg, qnum, ans, rgood, images, 0);
                     list.Add(rg);
 
                 } while (c.MoveToNext());
@@ -807,11 +807,11 @@ namespace trafficcdeutsch
                 {
                     string qtext = c.GetString(c.GetColumnIndex("qtext"));
                     string qimg = c.GetString(c.GetColumnIndex("qimg"));
-                    int num11 = c.GetInt(c.GetColumnIndex("qnum"));
+                    int qnum = c.GetInt(c.GetColumnIndex("qnum"));
                     string ans = "";
                     int images = c.GetInt(c.GetColumnIndex("imgnum"));
                     rgood = 0;
-                    trafficlistview rg = new trafficlistview(qtext, qimg, num11, ans, rgood, images, 0);
+                    trafficlistview rg = new trafficlistview(qtext, qimg, qnum, ans, rgood, images, 0);
                     list.Add(rg);
 
                 } while (c.MoveToNext());
@@ -845,11 +845,11 @@ namespace trafficcdeutsch
                 {
                     string qtext = c.GetString(c.GetColumnIndex("qtext"));
                     string qimg = c.GetString(c.GetColumnIndex("qimg"));
-                    int num11 = c.GetInt(c.GetColumnIndex("qnum"));
+                    int qnum = c.GetInt(c.GetColumnIndex("qnum"));
                     string ans = "";
                     int images = c.GetInt(c.GetColumnIndex("imgnum"));
                     rgood = 0;
-                    trafficlistview rg = new trafficlistview(qtext, qimg, num11, ans, rgood, images, 0);
+                    trafficlistview rg = new trafficlistview(qtext, qimg, qnum, ans, rgood, images, 0);
                     list.Add(rg);
 
                 } while (c.MoveToNext());
@@ -884,14 +884,14 @@ namespace trafficcdeutsch
                 {
                     string qtext = c.GetString(c.GetColumnIndex("qtext"));
                     string qimg = c.GetString(c.GetColumnIndex("qimg"));
-                    int num11 = c.GetInt(c.GetColumnIndex("qnum"));
+                    int qnum = c.GetInt(c.GetColumnIndex("qnum"));
                     string ans = "";
                     int images = c.GetInt(c.GetColumnIndex("imgnum"));
                     rgood = 0;
-                    int num = c.GetInt(c.GetColumnIndex("id"));
-                    int aswer = c.GetInt(c.GetColumnIndex("answered"));
+                    int id = c.GetInt(c.GetColumnIndex("id"));
+                    int answered = c.GetInt(c.GetColumnIndex("answered"));
                     int answertrue = c.GetInt(c.GetColumnIndex("answertrue"));
-                    answer11 rg = new answer11(num,aswer,1,qtext, qimg, num11, ans, rgood, images, answertrue);
+                    answer11 rg = new answer11(id,answered,1,qtext, qimg, qnum, ans, rgood, images, answertrue);
                     list.Add(rg);
 
                 } while (c.MoveToNext());
@@ -925,14 +925,14 @@ namespace trafficcdeutsch
                 {
                     string qtext = c.GetString(c.GetColumnIndex("qtext"));
                     string qimg = c.GetString(c.GetColumnIndex("qimg"));
-                    int num11 = c.GetInt(c.GetColumnIndex("qnum"));
+                    int qnum = c.GetInt(c.GetColumnIndex("qnum"));
                     string ans = "";
                     int images = c.GetInt(c.GetColumnIndex("imgnum"));
                     rgood = 0;
-                    int num = c.GetInt(c.GetColumnIndex("id"));
-                    int aswer = c.GetInt(c.GetColumnIndex("answered"));
+                    int id = c.GetInt(c.GetColumnIndex("id"));
+                    int answered = c.GetInt(c.GetColumnIndex("answered"));
                     int answertrue  = c.GetInt(c.GetColumnIndex("answertrue"));
-                    answer11 rg = new answer11(num,aswer,1,qtext, qimg, num11, ans, rgood, images, answertrue);
+                    answer11 rg = new answer11(id,answered,1,qtext, qimg, qnum, ans, rgood, images, answertrue);
 
                     list.Add(rg);
 
@@ -964,14 +964,14 @@ namespace trafficcdeutsch
                 {
                     string qtext = c.GetString(c.GetColumnIndex("qtext"));
                     string qimg = c.GetString(c.GetColumnIndex("qimg"));
-                    int num11 = c.GetInt(c.GetColumnIndex("qnum"));
+                    int qnum = c.GetInt(c.GetColumnIndex("qnum"));
                     string ans = "";
                     int images = c.GetInt(c.GetColumnIndex("imgnum"));
                     rgood = 0;
-                    int num = c.GetInt(c.GetColumnIndex("id"));
-                    int aswer = c.GetInt(c.GetColumnIndex("answered"));
+                    int id = c.GetInt(c.GetColumnIndex("id"));
+                    int answered = c.GetInt(c.GetColumnIndex("answered"));
                     int answertrue = c.GetInt(c.GetColumnIndex("answertrue"));
-                    answer11 rg = new answer11(num,aswer,1,qtext, qimg, num11, ans, rgood, images, answertrue);
+                    answer11 rg = new answer11(id,answered,1,qtext, qimg, qnum, ans, rgood, images, answertrue);
                     list.Add(rg);
 
                 } while (c.MoveToNext());
@@ -1001,14 +1001,14 @@ namespace trafficcdeutsch
                 {
                     string qtext = c.GetString(c.GetColumnIndex("qtext"));
                     string qimg = c.GetString(c.GetColumnIndex("qimg"));
-                    int num11 = c.GetInt(c.GetColumnIndex("qnum"));
+                    int qnum = c.GetInt(c.GetColumnIndex("qnum"));
                     string ans = "";
                     int images = c.GetInt(c.GetColumnIndex("imgnum"));
                     rgood = 0;
-                    int num = c.GetInt(c.GetColumnIndex("id"));
-                    int aswer = c.GetInt(c.GetColumnIndex("answered"));
+                    int id = c.GetInt(c.GetColumnIndex("id"));
+                    int answered = c.GetInt(c.GetColumnIndex("answered"));
                     int answertrue = c.GetInt(c.GetColumnIndex("answertrue"));
-                    answer11 rg = new answer11(num,aswer,1,qtext, qimg, num11, ans, rgood, images, answertrue);
+                    answer11 rg = new answer11(id,answered,1,qtext, qimg, qnum, ans, rgood, images, answertrue);
                     list.Add(rg);
 
                 } while (c.MoveToNext());
@@ -1039,14 +1039,14 @@ namespace trafficcdeutsch
                 {
                     string qtext = c.GetString(c.GetColumnIndex("qtext"));
                     string qimg = c.GetString(c.GetColumnIndex("qimg"));
-                    int num11 = c.GetInt(c.GetColumnIndex("qnum"));
+                    int qnum = c.GetInt(c.GetColumnIndex("qnum"));
                     string ans = "";
                     int images = c.GetInt(c.GetColumnIndex("imgnum"));
                     rgood = 0;
-                    int num = c.GetInt(c.GetColumnIndex("id"));
-                    int aswer = c.GetInt(c.GetColumnIndex("answered"));
+                    int id = c.GetInt(c.GetColumnIndex("id"));
+                    int answered = c.GetInt(c.GetColumnIndex("answered"));
                     int answertrue = c.GetInt(c.GetColumnIndex("answertrue"));
-                    answer11 rg = new answer11(num,aswer,1,qtext, qimg, num11, ans, rgood, images, answertrue);
+                    answer11 rg = new answer11(id,answered,1,qtext, qimg, qnum, ans, rgood, images, answertrue);
                     list.Add(rg);
 
                 } while (c.MoveToNext());
@@ -1077,14 +1077,14 @@ namespace trafficcdeutsch
                 {
                     string qtext = c.GetString(c.GetColumnIndex("qtext"));
                     string qimg = c.GetString(c.GetColumnIndex("qimg"));
-                    int num11 = c.GetInt(c.GetColumnIndex("qnum"));
+                    int qnum = c.GetInt(c.GetColumnIndex("qnum"));
                     string ans = "";
                     int images = c.GetInt(c.GetColumnIndex("imgnum"));
                     rgood = 0;
-                    int num = c.GetInt(c.GetColumnIndex("id"));
-                    int aswer = c.GetInt(c.GetColumnIndex("answered"));
+                    int id = c.GetInt(c.GetColumnIndex("id"));
+                    int answered = c.GetInt(c.GetColumnIndex("answered"));
                     int answertrue = c.GetInt(c.GetColumnIndex("answertrue"));
-                    answer11 rg = new answer11(num,aswer,1,qtext, qimg, num11, ans, rgood, images, answertrue);
+                    answer11 rg = new answer11(id,answered,1,qtext, qimg, qnum, ans, rgood, images, answertrue);
                     list.Add(rg);
 
                 } while (c.MoveToNext());
@@ -1115,14 +1115,14 @@ namespace trafficcdeutsch
                 {
                     string qtext = c.GetString(c.GetColumnIndex("qtext"));
                     string qimg = c.GetString(c.GetColumnIndex("qimg"));
-                    int num11 = c.GetInt(c.GetColumnIndex("qnum"));
+                    int qnum = c.GetInt(c.GetColumnIndex("qnum"));
                     string ans = "";
                     int images = c.GetInt(c.GetColumnIndex("imgnum"));
                     rgood = 0;
-                    int num = c.GetInt(c.GetColumnIndex("id"));
-                    int aswer = c.GetInt(c.GetColumnIndex("answered"));
+                    int id = c.GetInt(c.GetColumnIndex("id"));
+                    int answered = c.GetInt(c.GetColumnIndex("answered"));
                     int answertrue = c.GetInt(c.GetColumnIndex("answertrue"));
-                    answer11 rg = new answer11(num,aswer,1,qtext, qimg, num11, ans, rgood, images, answertrue);
+                    answer11 rg = new answer11(id,answered,1,qtext, qimg, qnum, ans, rgood, images, answertrue);
                     list.Add(rg);
 
                 } while (c.MoveToNext());
@@ -1153,14 +1153,14 @@ namespace trafficcdeutsch
                 {
                     string qtext = c.GetString(c.GetColumnIndex("qtext"));
                     string qimg = c.GetString(c.GetColumnIndex("qimg"));
-                    int num11 = c.GetInt(c.GetColumnIndex("qnum"));
+                    int qnum = c.GetInt(c.GetColumnIndex("qnum"));
                     string ans = "";
                     int images = c.GetInt(c.GetColumnIndex("imgnum"));
                     rgood = 0;
-                    int num = c.GetInt(c.GetColumnIndex("id"));
-                    int aswer = c.GetInt(c.GetColumnIndex("answered"));
+                    int id = c.GetInt(c.GetColumnIndex("id"));
+                    int answered = c.GetInt(c.GetColumnIndex("answered"));
                     int answertrue = c.GetInt(c.GetColumnIndex("answertrue"));
-                    answer11 rg = new answer11(num,aswer,1,qtext, qimg, num11, ans, rgood, images, answertrue);
+                    answer11 rg = new answer11(id,answered,1,qtext, qimg, qnum, ans, rgood, images, answertrue);
                     list.Add(rg);
 
                 } while (c.MoveToNext());
@@ -1192,14 +1192,14 @@ namespace trafficcdeutsch
                 {
                     string qtext = c.GetString(c.GetColumnIndex("qtext"));
                     string qimg = c.GetString(c.GetColumnIndex("qimg"));
-                    int num11 = c.GetInt(c.GetColumnIndex("qnum"));
+                    int qnum = c.GetInt(c.GetColumnIndex("qnum"));
                     string ans = "";
                     int images = c.GetInt(c.GetColumnIndex("imgnum"));
                     rgood = 0;
-                    int num = c.GetInt(c.GetColumnIndex("id"));
-                    int aswer = c.GetInt(c.GetColumnIndex("answered"));
+                    int id = c.GetInt(c.GetColumnIndex("id"));
+                    int answered = c.GetInt(c.GetColumnIndex("answered"));
                     int answertrue = c.GetInt(c.GetColumnIndex("answertrue"));
-                    answer11 rg = new answer11(num,aswer,1,qtext, qimg, num11, ans, rgood, images, answertrue);
+                    answer11 rg = new answer11(id,answered,1,qtext, qimg, qnum, ans, rgood, images, answertrue);
                     list.Add(rg);
 
                 } while (c.MoveToNext());
@@ -1233,14 +1233,14 @@ namespace trafficcdeutsch
                 {
                     string qtext = c.GetString(c.GetColumnIndex("qtext"));
                     string qimg = c.GetString(c.GetColumnIndex("qimg"));
-                    int num11 = c.GetInt(c.GetColumnIndex("qnum"));
+                    int qnum = c.GetInt(c.GetColumnIndex("qnum"));
                     string ans = "";
                     int images = c.GetInt(c.GetColumnIndex("imgnum"));
                     rgood = 0;
-                    int num = c.GetInt(c.GetColumnIndex("id"));
-                    int aswer = c.GetInt(c.GetColumnIndex("answered"));
+                    int id = c.GetInt(c.GetColumnIndex("id"));
+                    int answered = c.GetInt(c.GetColumnIndex("answered"));
                     int answertrue = c.GetInt(c.GetColumnIndex("answertrue"));
-                    answer11 rg = new answer11(num,aswer,1,qtext, qimg, num11, ans, rgood, images, answertrue);
+                    answer11 rg = new answer11(id,answered,1,qtext, qimg, qnum, ans, rgood, images, answertrue);
                     list.Add(rg);
 
                 } while (c.MoveToNext());
