@@ -63,7 +63,7 @@ namespace trafficcdeutsch
                 button.SetPadding(8, 8, 8, 8);
                 button.SetBackgroundColor(Color.DarkGray);
                 button.SetTextColor(Color.Yellow);
-                button.Text = Convert.ToString(suggestSource[position].qtext);
+                button.Text = suggestSource[position].qtext;
                 button.Click += delegate
 
                 {
