@@ -211,12 +211,12 @@ namespace trafficcdeutsch
             db.BeginTransactionNonExclusive();
             var stat = db.CompileStatement(sql);
             stat.BindString(1, accname ?? "");
-            var stat1 = db.CompileStatement(sql3);
-            var stat2 = db.CompileStatement(sql1);
-            stat2.BindString(1, accname ?? "");
+            var stat3 = db.CompileStatement(sql3);
+            var stat1 = db.CompileStatement(sql1);
+            stat1.BindString(1, accname ?? "");
             stat.Execute();
+            stat3.Execute();
             stat1.Execute();
-            stat2.Execute();
             db.SetTransactionSuccessful();
             db.EndTransaction();
             // Closes the connection that WritableDatabase just opened; no later call depends on it
